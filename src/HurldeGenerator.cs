@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class HurldeGenerator : MonoBehaviour {
+	GameObject _hurdleSet;
+	int enemCounter;
+	void Start () {
+		enemCounter = 0;
+	}
+
+	/// <summary>
+	/// Hurdle prefab is chosen by chapter and stage, and spawned at this generator's position.
+	/// </summary>
+	public void GenerateHurdelsAccordingToChapterAndMissions(int chapter, int stage){
+		GameObject hurdleInstance = Resources.Load("Hurdles/Chapter_"+chapter+"_WayPoint_"+stage) as GameObject;
+		_hurdleSet = Instantiate(hurdleInstance, transform.position, transform.rotation) as GameObject;
+	}
+}
