@@ -74,6 +74,11 @@ public static class Stage {
 				intro.enabled = false;
 				intro.clip = new AnimationClip { length = 3 };
 				GameObject hurdles = Prefab("Hurdles/Chapter_" + c + "_WayPoint_" + s);
+				//THE STAGE'S ROCKET SCRIPT, WHERE THE PROJECT HAS ONE
+				System.Type rocketScript = typeof(GamePlayController).Assembly.GetType("Chapter" + c + "Stage" + s);
+				if (rocketScript != null) {
+					hurdles.AddComponent(rocketScript);
+				}
 				GameObject enemies = Prefab("Enemies/Chapter_" + c + "_Enemy_" + s);
 				for (int e = 1; e <= EnemiesPerSet; e++) {
 					GameObject enemy = Child(enemies, "Terrorist_" + e, "Enemies");

@@ -132,4 +132,66 @@ public class StageTests {
 		Assert.Equal(6, PlayerPrefs.GetInt("UnlockedLevel_Chapter2"));
 		Assert.Equal(0, PlayerPrefs.GetInt("UnlockedLevel_Chapter1"));
 	}
+
+	[Fact]
+	public void StagesWithARocketScriptGetTheirRocket () {
+		Stage.Begin(1, 3);
+		Engine.Run(0.1f);
+		Transform rocket = GameObject.Find("Rocket_1_3(Clone)").transform;
+		Assert.Equal(new Vector3(805.6281f, -59.12207f, -315.4967f), rocket.position);
+		Assert.Equal(new Vector3(0, 0.07516479f, 90), rocket.rotation.eulerAngles);
+		Stage.Begin(1, 2);
+		Engine.Run(0.1f);
+		Assert.DoesNotContain(Engine.Roots, go => go.name.StartsWith("Rocket"));
+	}
+
+	[Fact]
+	public void MuzzleFlashBlinksAndEndsHidden () {
+		Dismissed(1, 3);
+		GameObject flash = GameObject.Find("PlayerController(Clone)").GetComponentInChildren<MuzzleFlashDisabler>(true).gameObject;
+		Stage.Shoot();
+		int hides = 0;
+		for (int frame = 0; frame < 100; frame++) {
+			bool shown = flash.activeSelf;
+			Engine.Step(0.02f);
+			hides += shown && !flash.activeSelf ? 1 : 0;
+		}
+		Assert.InRange(hides, 2, 6);
+		Assert.False(flash.activeSelf);
+	}
+
+	[Fact]
+	public void ClearingUsedItemsDestroysOnlyTheTaggedOnes () {
+		Engine.Reset();
+		foreach (string tag in new[] { "UnUsedItem", "Police_Die", "Untagged" }) {
+			new GameObject(tag) { tag = tag };
+		}
+		new GameObject("Items").AddComponent<DestroyUsedItems>().UnusedItemsdestroyer();
+		Assert.Null(GameObject.Find("UnUsedItem"));
+		Assert.Null(GameObject.Find("Police_Die"));
+		Assert.NotNull(GameObject.Find("Untagged"));
+	}
+
+	[Fact]
+	public void IntroCam1FacesTheCarAsItMoves () {
+		Engine.Reset();
+		IntroCam1 cam = new GameObject("IntroCam1").AddComponent<IntroCam1>();
+		cam.car1 = new GameObject("car1");
+		cam.car1.transform.position = new Vector3(10, 0, 0);
+		Engine.Step(0.02f);
+		Assert.Equal(90, cam.transform.rotation.eulerAngles.y, 3);
+		cam.car1.transform.position = new Vector3(0, 0, 10);
+		Engine.Step(0.02f);
+		Assert.Equal(0, cam.transform.rotation.eulerAngles.y, 3);
+	}
+
+	[Fact]
+	public void OtherMissionsLeaveSkyboxAndFog () {
+		Material sky = new Material();
+		RenderSettings.skybox = sky;
+		RenderSettings.fog = true;
+		new GameObject("SkyboxSetter").AddComponent<SkyboxSetter>().SetSkyBoxWithMissions(4);
+		Assert.Same(sky, RenderSettings.skybox);
+		Assert.True(RenderSettings.fog);
+	}
 }
