@@ -38,7 +38,7 @@ public static class Stage {
 		Debug.Log("== " + step);
 		Debug.Log("  scene: " + string.Join(", ", Engine.Roots.Where(go => go.activeSelf).Select(go => go.name)));
 		Debug.Log("  UIRoot: " + string.Join(", ", GameObject.Find("UIRoot").transform.Cast<Transform>().Select(ui =>
-			ui.gameObject.name + (ui.GetComponent<TextMesh>() != null ? " \"" + ui.GetComponent<TextMesh>().text + "\"" : ""))));
+			ui.gameObject.name + (ui.GetComponent<TextMesh>() is TextMesh label ? " \"" + label.text + "\"" : ""))));
 		Debug.Log("  skybox: " + RenderSettings.skybox?.name + ", fog " + RenderSettings.fog + (player != null ? ", player at " + player.transform.position : "")
 			+ ", kills " + Controller.enemyKilled + "/" + Controller.totalEnemies);
 	}

@@ -21,8 +21,7 @@ namespace UnityEngine {
 
 		public static void Destroy(Object obj) {
 			if (!(obj is GameObject go)) return;
-			go.transform.parentTransform?.children.Remove(go.transform);
-			go.transform.parentTransform = null;
+			go.transform.parent = null;
 			Engine.Roots.Remove(go);
 		}
 
