@@ -2,33 +2,33 @@ using UnityEngine;
 
 public class MuzzleFlashDisabler : MonoBehaviour {
 	int counter;
-	int temp;
+	int timesToHide;
 
 	public void MuzzleFlashOnner(){
 		counter = 0;
 		// Integer range excludes the max, so the flash hides 2 to 6 times.
-		temp = Random.Range(2,7);
-		Invoke("Abc", 0.05f);
+		timesToHide = Random.Range(2,7);
+		Invoke("HideFlash", 0.05f);
 	}
 
-	void Abc(){
-		CancelInvoke("Abc");
+	void HideFlash(){
+		CancelInvoke("HideFlash");
 
 		gameObject.SetActive(false);
 		counter++;
-		// Once the hides reach temp, the flash stays hidden.
-		if(temp <= counter){
-			CancelInvoke("Xyz");
+		// Once the hides reach timesToHide, the flash stays hidden.
+		if(timesToHide <= counter){
+			CancelInvoke("ShowFlash");
 		}else{
-			Invoke("Xyz", 0.05f);
+			Invoke("ShowFlash", 0.05f);
 		}
 	}
 
-	void Xyz(){
-		CancelInvoke("Xyz");
+	void ShowFlash(){
+		CancelInvoke("ShowFlash");
 
 		gameObject.SetActive(true);
 		// Visible for 0.09s, then hidden for 0.05s.
-		Invoke("Abc", 0.09f);
+		Invoke("HideFlash", 0.09f);
 	}
 }
