@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// counting, completion or game over.
 /// </summary>
 public class GamePlayController : MonoBehaviour {
-	GameObject _camNumber, _uiRoot;
+	GameObject _introCam, _uiRoot;
 	Animation _animation;
 	int _chapterNumber, _wayPoint;
 	HurldeGenerator _hurldeGenerator;
@@ -140,17 +140,17 @@ public class GamePlayController : MonoBehaviour {
 		
 		if(_chapterNumber == 1)
 		{
-			_camNumber = Resources.Load("Chapter1/Chapter_1_Cam_"+_wayPoint) as GameObject;
+			_introCam = Resources.Load("Chapter1/Chapter_1_Cam_"+_wayPoint) as GameObject;
 		}else if(_chapterNumber == 2){
-			_camNumber = Resources.Load("Chapter2/Chapter_2_Cam_"+_wayPoint) as GameObject;
+			_introCam = Resources.Load("Chapter2/Chapter_2_Cam_"+_wayPoint) as GameObject;
 		}else if(_chapterNumber == 3){
-			_camNumber = Resources.Load("Chapter3/Chapter_3_Cam_"+_wayPoint) as GameObject;
+			_introCam = Resources.Load("Chapter3/Chapter_3_Cam_"+_wayPoint) as GameObject;
 		}
 		
 		// Replaces the loaded prefab reference with its scene instance, so the later Destroy
 		// removes the instance.
-		_camNumber = Instantiate(_camNumber, _camNumber.transform.position, _camNumber.transform.rotation) as GameObject;
-		_animation = _camNumber.GetComponent<Animation>();
+		_introCam = Instantiate(_introCam, _introCam.transform.position, _introCam.transform.rotation) as GameObject;
+		_animation = _introCam.GetComponent<Animation>();
 		_animation.enabled = true;
 		
 		//Call FadeInOut after animation length completes
@@ -180,7 +180,7 @@ public class GamePlayController : MonoBehaviour {
 		_displayCurrentLevelTasks.ShowMissionStatement(_chapterNumber, _wayPoint);
 		
 		//DESTORY INTRO CAM
-		Destroy(_camNumber);
+		Destroy(_introCam);
 	}
 
 	/// <summary>
