@@ -11,7 +11,7 @@ public class HurldeGenerator : MonoBehaviour {
 	/// Hurdle prefab is chosen by chapter and stage, and spawned at this generator's position.
 	/// </summary>
 	public void GenerateHurdelsAccordingToChapterAndMissions(int chapter, int stage){
-		GameObject hurdleInstance = Resources.Load("Hurdles/Chapter_"+chapter+"_WayPoint_"+stage) as GameObject;
-		_hurdleSet = Instantiate(hurdleInstance, transform.position, transform.rotation) as GameObject;
+		GameObject hurdlePrefab = Resources.Load("Hurdles/Chapter_"+chapter+"_WayPoint_"+stage) as GameObject;
+		_hurdleSet = Instantiate(hurdlePrefab, transform.position, transform.rotation) as GameObject;
 	}
 }
